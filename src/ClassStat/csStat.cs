@@ -427,11 +427,11 @@ namespace ClassStat
                 sql = sql + " LEFT JOIN DICTDEPT I ON I.NODEPT=C.NODEPT ";
                 sql = sql + " left join gps_usercar h on h.nocar=c.nocar ";
                 sql = sql + " where 1=1 ";
-
+                sql = sql + " and h.INO_USER = '" + SqlText(noUser) + "' ";
                 sql = sql + " and  iday between '" + SqlText(td1) + "' and '" + SqlText(td2) + "'  ";
                 if (ccarcode != "")
                 {
-                    sql = sql + "and ccarcode= '" + SqlText(ccarcode) + "' ";
+                    sql = sql + "and a.ccarcode= '" + SqlText(ccarcode) + "' ";
                 }
                 if (cdeptname != "")
                 {
@@ -626,8 +626,8 @@ namespace ClassStat
                 sql = sql + " left join Uv_gps_dictcar b on a.csimcode=b.CSIMCODE ";
                 sql = sql + " left join dictcommtoup c on a.ccommtoup=c.ccommtoup  ";
                 sql = sql + " left join 零售户地址 f on f.pcode=a.cclientcode  ";
-                sql = sql + ",gps_usercar c";
-                sql = sql + " where c.nocar = b.nocar and c.ino_user= '" + SqlText(noUser) + "'";
+                sql = sql + ",gps_usercar h";
+                sql = sql + " where h.nocar = b.nocar and h.ino_user= '" + SqlText(noUser) + "'";
                 sql = sql + " and a.ivtcommtime between '" + SqlText(td1) + "' and '" + SqlText(td2) + "'  ";
                 if (ccarcode != "")
                 {
