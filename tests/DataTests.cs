@@ -31,6 +31,7 @@ namespace elvarenAdmin.Tests
                 Assert.Equal("NOPARENT", parents.PrimaryKey.Single().ColumnName);
                 Assert.Equal(new[] { 2, 2, 2, 2, 2 }, stat.getCompanyDept(0, 0).Tables.Cast<DataTable>().Select(t => t.Rows.Count));
                 Assert.Equal(4, stat.getDictCar(0).Rows.Count);
+                Assert.Equivalent(new[] { "粤A10001", "粤A10002" }, Col(stat.getDictCar(1), "CCARCODE"), true);
                 Assert.Equal(new[] { "张三" }, Col(stat.getCarMan().Tables["DICTDRIVER"], "CDRIVERNAME"));
                 Assert.Equal(new[] { "王五" }, Col(stat.getCarMan().Tables["DICTDELIVERYMAN"], "CDELIVERYMANNAME"));
                 Assert.Equal(new[] { 2, 2, 1, 1 }, stat.getCarOther().Tables.Cast<DataTable>().Select(t => t.Rows.Count));
@@ -206,6 +207,8 @@ namespace elvarenAdmin.Tests
                     yj.getmotionstop7(0, Day1, Day2, "1", "停车", 1, 11), yj.getmotionstop8(0, Day1, Day2, "1", "停车", 1, 20),
                     yj.getmotionstop9(0, Day1, Day2, "1", "行车", 2, 30), yj.getmotionstop10(0, Day1, Day2, "1", "", 1, 10),
                     yj.getmotionstop11(0, Day1, Day2, "1", "", 1, 20), yj.getmotionstop12(0, Day1, Day2, "1", "", 2, 30) }.Select(t => t.Rows.Count));
+                Assert.Equal(new[] { 0, 0, 0 }, new[] { yj.getmotionstop(0, "", "", "1"), yj.getmotionstop2(0, "", "", "1", "粤A10001"),
+                    yj.getmotionstop3(0, "", "", "1", "停车") }.Select(t => t.Rows.Count));
             });
         }
 
@@ -221,6 +224,7 @@ namespace elvarenAdmin.Tests
                 Assert.Equal(new[] { 1, 2, 1, 1, 1 }, new[] {
                     yj.getoverarea2(0, Day1, Day2, "1", "粤A10002"), yj.getoverarea3(0, Day1, Day2, "1", 1), yj.getoverarea4(0, Day1, Day2, "1", 1, 11),
                     yj.getoverarea5(0, Day1, Day2, "1", 2, 21), yj.getoverarea6(0, Day1, Day2, "1", 1, 30) }.Select(t => t.Rows.Count));
+                Assert.Equal(new[] { 0, 0 }, new[] { yj.getoverarea(0, "", "", "1"), yj.getoverarea2(0, "", "", "1", "粤A10002") }.Select(t => t.Rows.Count));
             });
         }
 
@@ -236,6 +240,7 @@ namespace elvarenAdmin.Tests
                 Assert.Equal(new[] { "admin" }, Col(stat.getGpsLoginOnLine("20260104", "20260104"), "CUSERLOGINNAME"));
                 DataTable day = yj.getLoginOnLine("20260105", "20260105");
                 Assert.Equal("other|登录", day.Rows.Cast<DataRow>().Single()["CUSERLOGINNAME"] + "|" + day.Rows[0]["ISTATUS"]);
+                Assert.Empty(yj.getLoginOnLine("", "").Rows);
                 Assert.Equal(new[] { "other" }, Col(yj.getGpsLoginOnLine(), "CUSERLOGINNAME"));
             });
         }

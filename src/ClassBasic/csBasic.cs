@@ -16,12 +16,16 @@ namespace ClassBasic
             return new MySqlConnection(ConfigurationManager.ConnectionStrings["elvaren"].ConnectionString);
         }
 
-        private DataTable Fill(string name, string sql, MissingSchemaAction action)
+        private DataTable Fill(string name, string sql, MissingSchemaAction action, object[] values)
         {
             DataTable dt = new DataTable(name);
             using (MySqlConnection conn = Connection())
             {
                 MySqlDataAdapter da = new MySqlDataAdapter(sql, conn);
+                foreach (object value in values)
+                {
+                    da.SelectCommand.Parameters.Add(new MySqlParameter { Value = value });
+                }
                 da.MissingSchemaAction = action;
                 da.Fill(dt);
             }
@@ -29,19 +33,19 @@ namespace ClassBasic
         }
 
         /// <summary>
-        /// 查询，保留基表的主键
+        /// 查询，保留基表的主键；values 依次为 SQL 中 ? 的参数值
         /// </summary>
-        public DataTable GetDtKey(string name, string sql)
+        public DataTable GetDtKey(string name, string sql, params object[] values)
         {
-            return Fill(name, sql, MissingSchemaAction.AddWithKey);
+            return Fill(name, sql, MissingSchemaAction.AddWithKey, values);
         }
 
         /// <summary>
-        /// 查询
+        /// 查询；values 依次为 SQL 中 ? 的参数值
         /// </summary>
-        public DataTable GetDt(string name, string sql)
+        public DataTable GetDt(string name, string sql, params object[] values)
         {
-            return Fill(name, sql, MissingSchemaAction.Add);
+            return Fill(name, sql, MissingSchemaAction.Add, values);
         }
 
         public DataTable GetTable(string name, string sql)

@@ -92,7 +92,12 @@ namespace ClassStat
             DataTable dt = new DataTable();
             try
             {
-                dt = this.GetDtKey("DictCar","select * from UV_GPS_DICTCAR");
+                string sqlCar = "select * from UV_GPS_DICTCAR Where 1=1";
+                if (pNoParent>0)
+                {
+                    sqlCar = sqlCar + " AND NoParent=" + pNoParent;
+                }
+                dt = this.GetDtKey("DictCar",sqlCar);
             }
             catch (Exception ex)
             {

@@ -533,7 +533,7 @@ namespace ClassStat
 
                             showChar(1, 0, 0, dt, "IDAY", vdm, null, null);
                         }
-						else if(noparents==1)
+						else if(noparents==1 && btnselectCar.Text.Length<1)
 						{
 							dt = cl.getCarDayMile(begintime,endtime,npno_parent);
 							string strtopic = "";
@@ -551,7 +551,7 @@ namespace ClassStat
 							string[] vdm = new string[] { "FMILEAGES" };
                             showChar(1, 0, 0, dt, "IDAY", vdm, null, null);
                         }
-						else if(noparents==2)
+						else if(noparents==2 && btnselectCar.Text.Length<1)
 						{
 							string chars="";
 							int codevalue=-99;
@@ -563,7 +563,7 @@ namespace ClassStat
 								this.groupControl2.Text = drparent["cparentname"].ToString()+drcompany["ccompanyname"].ToString();
 								if(begintime==endtime)
 								{
-									chars = dtbegintime.Text +  "车辆里程图";
+									chars = dtbegintime.Text+drparent["cparentname"].ToString()+drcompany["ccompanyname"].ToString()+"车辆里程图";
 								}
 								else
 								{
@@ -577,7 +577,7 @@ namespace ClassStat
 								this.groupControl2.Text = drparent["cparentname"].ToString()+drcompany["ccargroupname"].ToString();
 								if(begintime==endtime)
 								{
-									chars = dtbegintime.Text +  "车辆里程图";
+									chars = dtbegintime.Text+drparent["cparentname"].ToString()+drcompany["ccargroupname"].ToString()+"车辆里程图";
 								}
 								else
 								{
@@ -591,7 +591,7 @@ namespace ClassStat
 								this.groupControl2.Text = drparent["cparentname"].ToString()+drcompany["ccartypename"].ToString();
 								if(begintime==endtime)
 								{
-									chars = dtbegintime.Text +  "车辆里程图";
+									chars = dtbegintime.Text+drparent["cparentname"].ToString()+drcompany["ccartypename"].ToString()+"车辆里程图";
 								}
 								else
 								{

@@ -172,11 +172,11 @@ namespace ClassStat
 			{
 				string strsql = "select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" ";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? ";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime ,a.ccarcode";
-				dt = base.GetDtKey("gps_car_acc", strsql);
+				dt = base.GetDtKey("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -191,11 +191,11 @@ namespace ClassStat
 			{
 				string strsql = "select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and a.ccarcode='"+SqlText(str)+"'";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and a.ccarcode='"+SqlText(str)+"'";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime ,a.ccarcode";
-				dt = base.GetDtKey("gps_car_acc", strsql);
+				dt = base.GetDtKey("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -210,12 +210,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser;
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=?";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime ,a.ccarcode)d";
 				strsql += " where d.irunflag='"+SqlText(status1)+"'";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -230,12 +230,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and a.ccarcode='"+SqlText(str)+"'";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and a.ccarcode='"+SqlText(str)+"'";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime ,a.ccarcode) d";
 				strsql += " where d.irunflag='"+SqlText(status1)+"'";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -250,12 +250,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and  d.noparent = "+noparent+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and  d.noparent = "+noparent+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime,a.ccarcode) d";
 				
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -270,12 +270,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and  d.noparent = "+noparent+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and  d.noparent = "+noparent+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime ,a.ccarcode) d";
 				strsql += " where d.irunflag='"+SqlText(status1)+"'";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -290,12 +290,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.ccompanycode ="+nodept+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and d.noparent = "+noparent+" and a.ccompanycode ="+nodept+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime,a.ccarcode) d";
 				strsql += " where d.irunflag='"+SqlText(status1)+"'";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -310,12 +310,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.NOCARGROUP ="+nogroup+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and d.noparent = "+noparent+" and a.NOCARGROUP ="+nogroup+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime,a.ccarcode) d";
 				strsql += " where d.irunflag='"+SqlText(status1)+"'";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -330,12 +330,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.NOCARTYPE ="+notype+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and d.noparent = "+noparent+" and a.NOCARTYPE ="+notype+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime,a.ccarcode) d";
 				strsql += " where d.irunflag='"+SqlText(status1)+"'";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -350,12 +350,12 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.ccompanycode ="+nodept+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and d.noparent = "+noparent+" and a.ccompanycode ="+nodept+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime,a.ccarcode) d";
 				
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -370,11 +370,11 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.NOCARGROUP ="+nogroup+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and d.noparent = "+noparent+" and a.NOCARGROUP ="+nogroup+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime,a.ccarcode) d";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -389,11 +389,11 @@ namespace ClassStat
 			{
 				string strsql = "select * from(select (case when b.irunflag=1 then '行车' else '停车' end)as irunflag,a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile ";
 				strsql += " from uv_gps_dictcar a,gps_car_acc b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.NOCARTYPE ="+notype+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and d.noparent = "+noparent+" and a.NOCARTYPE ="+notype+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2";
 				strsql += " order by b.ivtcommtime,a.ccarcode) d";
-				dt = base.GetDt("gps_car_acc", strsql);
+				dt = base.GetDt("gps_car_acc", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -408,11 +408,11 @@ namespace ClassStat
 			{
 				string strsql = "select a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.careaname1,b.careaname2 ";
 				strsql += " from uv_gps_dictcar a,gps_car_area b ,gps_usercar c";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and b.ivtcommtime2 is not null";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and b.ivtcommtime2 is not null";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2,b.careaname1,b.careaname2";
 				strsql += " order by b.ivtcommtime,a.ccarcode";
-				dt = base.GetDt("gps_car_area", strsql);
+				dt = base.GetDt("gps_car_area", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -427,11 +427,11 @@ namespace ClassStat
 			{
 				string strsql = "select a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.careaname1,b.careaname2 ";
 				strsql += " from uv_gps_dictcar a,gps_car_area b ,gps_usercar c";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and a.ccarcode='"+SqlText(str)+"' and b.ivtcommtime2 is not null";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and a.ccarcode='"+SqlText(str)+"' and b.ivtcommtime2 is not null";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2,b.careaname1,b.careaname2";
 				strsql += " order by b.ivtcommtime,a.ccarcode";
-				dt = base.GetDt("gps_car_area", strsql);
+				dt = base.GetDt("gps_car_area", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -446,11 +446,11 @@ namespace ClassStat
 			{
 				string strsql = "select a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.careaname1,b.careaname2 ";
 				strsql += " from uv_gps_dictcar a,gps_car_area b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and b.ivtcommtime2 is not null and  d.noparent = "+noparent;
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and b.ivtcommtime2 is not null and  d.noparent = "+noparent;
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2,b.careaname1,b.careaname2";
 				strsql += " order by b.ivtcommtime,a.ccarcode";
-				dt = base.GetDt("gps_car_area", strsql);
+				dt = base.GetDt("gps_car_area", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -465,11 +465,11 @@ namespace ClassStat
 			{
 				string strsql = "select a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.careaname1,b.careaname2 ";
 				strsql += " from uv_gps_dictcar a,gps_car_area b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and c.ino_user="+noUser+" and b.ivtcommtime2 is not null and d.noparent = "+noparent+" and a.ccompanycode ="+nodept+"";
+				strsql += " where b.ivtcommtime between ? and ? and c.ino_user=? and b.ivtcommtime2 is not null and d.noparent = "+noparent+" and a.ccompanycode ="+nodept+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2,b.careaname1,b.careaname2";
 				strsql += " order by b.ivtcommtime,a.ccarcode";
-				dt = base.GetDt("gps_car_area", strsql);
+				dt = base.GetDt("gps_car_area", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -484,11 +484,11 @@ namespace ClassStat
 			{
 				string strsql = "select a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.careaname1,b.careaname2 ";
 				strsql += " from uv_gps_dictcar a,gps_car_area b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and b.ivtcommtime2 is not null and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.NOCARGROUP ="+nogroup+"";
+				strsql += " where b.ivtcommtime between ? and ? and b.ivtcommtime2 is not null and c.ino_user=? and d.noparent = "+noparent+" and a.NOCARGROUP ="+nogroup+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2,b.careaname1,b.careaname2";
 				strsql += " order by b.ivtcommtime,a.ccarcode";
-				dt = base.GetDt("gps_car_area", strsql);
+				dt = base.GetDt("gps_car_area", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -503,11 +503,11 @@ namespace ClassStat
 			{
 				string strsql = "select a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.careaname1,b.careaname2 ";
 				strsql += " from uv_gps_dictcar a,gps_car_area b ,gps_usercar c,dictcar d";
-				strsql += " where b.ivtcommtime between "+dt1+" and "+dt2+" and b.ivtcommtime2 is not null and c.ino_user="+noUser+" and d.noparent = "+noparent+" and a.NOCARTYPE ="+notype+"";
+				strsql += " where b.ivtcommtime between ? and ? and b.ivtcommtime2 is not null and c.ino_user=? and d.noparent = "+noparent+" and a.NOCARTYPE ="+notype+"";
 				strsql += " and a.csimcode=b.csimcode and c.nocar=a.nocar and b.csimcode=d.csimcode";
 				strsql +=" group by a.ccarcode,a.csimcode,a.cCompany,a.cCarGroup,a.cCarType,a.cparentname,b.irunflag,a.fspeed,a.cdirection,b.ivtcommtime,b.ivtcommtime2,b.isystime,b.iruntime,b.irunmile,b.isystime,b.ivtcommtime2,b.careaname1,b.careaname2";
 				strsql += " order by b.ivtcommtime,a.ccarcode";
-				dt = base.GetDt("gps_car_area", strsql);
+				dt = base.GetDt("gps_car_area", strsql, dt1, dt2, noUser);
 			} 
 			catch (Exception ex)
 			{
@@ -520,7 +520,7 @@ namespace ClassStat
 			System.Data.DataTable dt = new System.Data.DataTable();
 			try
 			{
-				dt = base.GetDtKey("gps_userlogin", "select (case when istatus=1 then '登录' else '退出' end)as istatus,CCLIENTIPADD,CUSERLOGINNAME,ILOGINTIME,ILOGOUTTIME from gps_userlogin where substr(isystime,1,8) between "+td1+" and "+td2);
+				dt = base.GetDtKey("gps_userlogin", "select (case when istatus=1 then '登录' else '退出' end)as istatus,CCLIENTIPADD,CUSERLOGINNAME,ILOGINTIME,ILOGOUTTIME from gps_userlogin where substr(isystime,1,8) between ? and ?", td1, td2);
 			} 
 			catch (Exception ex)
 			{
