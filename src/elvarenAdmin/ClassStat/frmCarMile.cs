@@ -327,12 +327,11 @@ namespace ClassStat
 						if(noparents == -99 && btnselectCar.Text.Length<1)
 						{
 							DataTable dt = new DataTable();
-							dt = cl.getCarYearMile(year); ;
+							dt = cl.getCarYearMile(year);
 							string strtopic = year + names + "车辆里程图";
 							showTopic(strtopic);  
 
-							GroupControl gc2 = this.groupControl2;
-							gc2.Text = names;
+							this.groupControl2.Text = names;
 
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
@@ -346,8 +345,7 @@ namespace ClassStat
 							string strtopic = year+"年"+btnselectCar.Text + "车辆里程图";
 							showTopic(strtopic);  
 
-							GroupControl gc2 = this.groupControl2;
-							gc2.Text = btnselectCar.Text;
+							this.groupControl2.Text = btnselectCar.Text;
 
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
@@ -361,8 +359,7 @@ namespace ClassStat
 							string strtopic = year+"年"+drparent["cparentname"].ToString() + "车辆里程图";
 							showTopic(strtopic);  
 
-							GroupControl gc2 = this.groupControl2;
-							gc2.Text = drparent["cparentname"].ToString();
+							this.groupControl2.Text = drparent["cparentname"].ToString();
 
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
@@ -397,8 +394,7 @@ namespace ClassStat
 								this.groupControl2.Text = drparent["cparentname"].ToString()+drcompany["ccartypename"].ToString();
 								chars = year+"年"+drparent["cparentname"].ToString() + drcompany["ccartypename"].ToString() + "车辆里程图";
 							}
-							string strtopic = chars;
-							showTopic(strtopic);  
+							showTopic(chars);  
 
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
@@ -426,8 +422,7 @@ namespace ClassStat
 						{
 							DataTable dt = new DataTable();
 							dt = cl.getCarMonthMile(year,month);
-							GroupControl gc2 = this.groupControl2;
-							gc2.Text = names;
+							this.groupControl2.Text = names;
 
 							string strtopic = year + "年"+ month+"月" + names + "车辆里程图";
 							showTopic(strtopic);  
@@ -440,8 +435,7 @@ namespace ClassStat
 						{
 							DataTable dt = new DataTable();
 							dt = cl.getCarMonthMile(year,month,btnselectCar.Text);
-							GroupControl gc2 = this.groupControl2;
-							gc2.Text = btnselectCar.Text;
+							this.groupControl2.Text = btnselectCar.Text;
 							string strtopic = year+"年"+month+"月"+btnselectCar.Text + "车辆里程图";
 							showTopic(strtopic);  
 							this.gridControl1.DataSource = dt;
@@ -453,10 +447,9 @@ namespace ClassStat
 						{
 							DataTable dt = new DataTable();
 							dt = cl.getCarMonthMile(year,npno_parent,month);
-							GroupControl gc2 = this.groupControl2;
-							gc2.Text = drparent["cparentname"].ToString();
-							string _strtopic = year + "年"+ month + "月" + drparent["cparentname"].ToString() + "车辆里程图";
-							showTopic(_strtopic);  
+							this.groupControl2.Text = drparent["cparentname"].ToString();
+							string strtopic = year + "年"+ month + "月" + drparent["cparentname"].ToString() + "车辆里程图";
+							showTopic(strtopic);  
 
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
@@ -490,8 +483,7 @@ namespace ClassStat
 								this.groupControl2.Text = drparent["cparentname"].ToString()+drcompany["ccartypename"].ToString();
 								chars = year+"年"+month+"月"+drparent["cparentname"].ToString() + drcompany["ccartypename"].ToString() + "车辆里程图";
 							}
-							string strtopic = chars;
-							showTopic(strtopic);  
+							showTopic(chars);  
 
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
@@ -526,8 +518,7 @@ namespace ClassStat
 								strtopic = dtbegintime.Text+"至"+dtendtime.Text+names+"车辆里程图";
 							}
 							showTopic(strtopic);  
-							GroupControl gc2 = this.groupControl2;
-							gc2.Text = names;
+							this.groupControl2.Text = names;
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
 
@@ -599,8 +590,7 @@ namespace ClassStat
 								}
 							}
 
-							string strtopic=chars;
-							showTopic(strtopic);
+							showTopic(chars);
 							this.gridControl1.DataSource = dt;
 							string[] vdm = new string[] { "FMILEAGES" };
                             showChar(1, 0, 0, dt, "IDAY", vdm, null, null);
