@@ -659,10 +659,10 @@ namespace ClassStat
         private void InitializeComponent()
         {
             DevExpress.XtraCharts.XYDiagram xyDiagram1 = new DevExpress.XtraCharts.XYDiagram();
-            DevExpress.XtraCharts.PaletteEntry pe2 = new DevExpress.XtraCharts.PaletteEntry(System.Drawing.Color.FromArgb(153, 232, 157), System.Drawing.Color.FromArgb(153, 232, 157));
-            DevExpress.XtraCharts.PaletteEntry pe = new DevExpress.XtraCharts.PaletteEntry(System.Drawing.Color.FromArgb(255, 128, 64), System.Drawing.Color.FromArgb(255, 128, 64));
+            DevExpress.XtraCharts.PaletteEntry paletteEntry1 = new DevExpress.XtraCharts.PaletteEntry(System.Drawing.Color.FromArgb(153, 232, 157), System.Drawing.Color.FromArgb(153, 232, 157));
+            DevExpress.XtraCharts.PaletteEntry paletteEntry2 = new DevExpress.XtraCharts.PaletteEntry(System.Drawing.Color.FromArgb(255, 128, 64), System.Drawing.Color.FromArgb(255, 128, 64));
             DevExpress.XtraCharts.Palette palette1 = new DevExpress.XtraCharts.Palette("Palette 1", DevExpress.XtraCharts.PaletteScaleMode.Repeat, new DevExpress.XtraCharts.PaletteEntry[] {
-            pe2, pe});
+            paletteEntry1, paletteEntry2});
             DevExpress.XtraCharts.Series series1 = new DevExpress.XtraCharts.Series();
             DevExpress.XtraCharts.SideBySideBarSeriesLabel sideBySideBarSeriesLabel1 = new DevExpress.XtraCharts.SideBySideBarSeriesLabel();
             DevExpress.XtraCharts.Series series2 = new DevExpress.XtraCharts.Series();
