@@ -7,7 +7,7 @@ using Xunit;
 namespace elvarenAdmin.Tests
 {
     /// <summary>
-    /// Jobs D1 to D12: the data calls of csStat and cs_yj against the database, on rows each test puts in.
+    /// The data calls of csStat and cs_yj against the database, on rows each test puts in.
     /// </summary>
     public class DataTests : DbTest
     {
@@ -16,7 +16,7 @@ namespace elvarenAdmin.Tests
         private const string Day1 = "20260105000000", Day2 = "20260105235959";
 
         [Fact]
-        public void D1_Dictionaries()
+        public void Dictionaries()
         {
             Sql("insert into DICTDELIVERYMAN values (1,'王五')", "insert into DICTDRIVER (NODRIVER,CDRIVERNAME) values (7,'张三')",
                 "insert into DICTGPSVT values (1,'GT06')", "insert into DICTROUTE values (1,'东线')", "insert into DICTSP values (1,'大专')",
@@ -52,7 +52,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D2_CarListsWithFilters()
+        public void CarListsWithFilters()
         {
             Modal.NoBox(() =>
             {
@@ -65,7 +65,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D3_Photos()
+        public void Photos()
         {
             Sql("update DICTCAR set BCARPHOTO=x'FFD8FF00' where NOCAR=2", "insert into DICTDRIVER (NODRIVER,BPHOTO) values (7,x'89504E47')");
             Modal.NoBox(() =>
@@ -76,7 +76,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D4_AreaAlarmAndRouteEditing()
+        public void AreaAlarmAndRouteEditing()
         {
             Sql("insert into 区域报警 (MI_PRINX,NAME) values (3,'旧'),(4,'旧')", "insert into 面县界 values (9,x'0102')",
                 "insert into 车辆线路 (MI_PRINX,NAME) values (4,'旧'),(6,'旧')");
@@ -95,7 +95,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D5_MileageDetailAndSummary()
+        public void MileageDetailAndSummary()
         {
             Sql("insert into GPS_CARMILEAGE values ('粤A10001',20260105,100),('粤A10002',20260105,50),('粤A10001',20260106,30),"
                 + "('粤B20001',20260105,70),('粤C30001',20260105,900),('粤A10001',20260201,5)");
@@ -121,7 +121,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D6_CommandStatusAndLog()
+        public void CommandStatusAndLog()
         {
             Sql("insert into GPS_CARCOMMLOG values ('S1','20260105080000',1,'127.0.0.1',1,0),('S1','20260106090000',1,'127.0.0.1',2,1),"
                 + "('S4','20260106100000',2,'127.0.0.1',1,1)");
@@ -135,7 +135,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D7_DeliveryReports()
+        public void DeliveryReports()
         {
             Sql("insert into DICTCOMMTOUP values (20401,'开始配送'),(20402,'配送中'),(20403,'配送结束')",
                 "insert into 零售户地址 values ('P1','N1','中山路1号','8001')",
@@ -156,7 +156,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D8_AreaAlarms()
+        public void AreaAlarms()
         {
             Sql("insert into DICTIFLAGOVER values (1,'进区域'),(2,'出区域')", "insert into 区域报警 (MI_PRINX,NAME) values (3,'仓库')",
                 "insert into GPS_CAR_AREAOVER values (1,'S1',3,'仓库',1,'20260105080000','中山路',90,30),(2,'S2',3,'仓库',0,'20260105090000','中山路',180,0),"
@@ -174,7 +174,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D9_GpsAlarms()
+        public void GpsAlarms()
         {
             Sql("insert into GPS_ALARM values ('S1','超速报警','20260105080000','中山路',80,0),('S1','超速报警','20260105080010','中山路',80,0),"
                 + "('S2','断路报警','20260106120000','人民路',0,180),('S4','超速报警','20260105090000','人民路',60,90)");
@@ -190,7 +190,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D10_RunStopRecords()
+        public void RunStopRecords()
         {
             Sql("insert into GPS_CAR_ACC values ('S1',1,'20260105080000','20260105090000','20260105090000',3600,40),"
                 + "('S1',0,'20260105090000','20260105100000','20260105100000',3600,0),('S2',0,'20260105083000','20260105093000','20260105093000',3600,0),"
@@ -213,7 +213,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D11_AreaInOutRecords()
+        public void AreaInOutRecords()
         {
             Sql("insert into GPS_CAR_AREA values ('S1',1,'20260105080000','20260105090000','20260105090000',3600,40,'仓库','门店'),"
                 + "('S1',1,'20260105100000',null,'20260105100000',0,0,'门店',null),('S2',0,'20260105083000','20260105093000','20260105093000',3600,10,'门店','仓库'),"
@@ -229,7 +229,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void D12_LoginLogs()
+        public void LoginLogs()
         {
             Sql("insert into GPS_USERLOGIN values (1,'admin','127.0.0.1',0,'20260104080000','20260104180000','20260104180000'),"
                 + "(2,'other','127.0.0.1',1,'20260105080000',null,'20260105080000')");

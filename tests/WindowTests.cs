@@ -14,7 +14,7 @@ using Xunit;
 namespace elvarenAdmin.Tests
 {
     /// <summary>
-    /// Jobs M1 to M7: frmCarMile opened as the start opens it, driven through its controls.
+    /// frmCarMile opened as the start opens it, driven through its controls.
     /// </summary>
     public class WindowTests : DbTest, IDisposable
     {
@@ -94,7 +94,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void M1_OpenShowsTheUsersCarsTheYearsAndEmptyCharts()
+        public void OpenShowsTheUsersCarsTheYearsAndEmptyCharts()
         {
             Assert.Equal("车辆管理中心", Root.Text);
             Assert.Equal(new[] { "城区分公司", "郊县分公司" }, Texts(Root.Nodes));
@@ -106,7 +106,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void M2_QueryModeShowsItsPickers()
+        public void QueryModeShowsItsPickers()
         {
             Func<string, bool[]> pickers = mode =>
             {
@@ -120,7 +120,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void M3_QueryByYearForEachScope()
+        public void QueryByYearForEachScope()
         {
             Assert.Equal(new[] { "202601:250.00", "202602:5.00" }, Query(Root, "年", Year));
             Assert.Equal(new[] { "1", "2" }, Col((DataTable)Field<GridControl>("gridControl1").DataSource, "MONTHS"));
@@ -134,7 +134,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void M4_QueryByMonthForEachScope()
+        public void QueryByMonthForEachScope()
         {
             Assert.Equal(new[] { "20260105:220.00", "20260106:30.00" }, Query(Root, "月", Month));
             AssertCharts("DAYS", "2026年1月车辆管理中心车辆里程图");
@@ -145,7 +145,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void M5_QueryByDaysForEachScope()
+        public void QueryByDaysForEachScope()
         {
             Action days = () => Days(new DateTime(2025, 12, 31), new DateTime(2026, 1, 5));
             Assert.Equal(new[] { "20251231:8.00", "20260105:220.00" }, Query(Root, "日", days));
@@ -156,7 +156,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void M6_ExportWritesTheGridRowsToXls()
+        public void ExportWritesTheGridRowsToXls()
         {
             Query(Root, "年", Year);
             string path = Path.Combine(Path.GetTempPath(), "elvaren-mile-" + Guid.NewGuid() + ".xls");
@@ -171,7 +171,7 @@ namespace elvarenAdmin.Tests
         }
 
         [Fact]
-        public void M7_CleanEmptiesTheCarAndExitCloses()
+        public void CleanEmptiesTheCarAndExitCloses()
         {
             form.ucCar1.treeView1.SelectedNode = Root.Nodes[0].Nodes[0].Nodes[0];
             Assert.Equal("粤A10001", Field<TextBox>("btnselectCar").Text);
